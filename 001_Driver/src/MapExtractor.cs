@@ -225,14 +225,14 @@ namespace Driver
                 Log($"detailPanel element  longitude:{longitude}.latitude{latitude} is ok!");
                 var detail = new CustomInfo
                 {
-                    company = title,
-                    location = address,
-                    website = website,
-                    phone = phone,
-                    latitude = latitude,
-                    longitude = longitude,
-                    category = category,
-                    openTime=openTime
+                    Name = title,
+                    Address = address,
+                    WebSite = website,
+                    Phone = phone,
+                    Latitude = latitude,
+                    Longitude = longitude,
+                    Category = category,
+                    OpenTime=openTime
                 };
 
                 return detail;

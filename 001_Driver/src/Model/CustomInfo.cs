@@ -20,5 +20,7 @@ namespace Driver.Model
         public string Address { get; set; }
         public string WebSite { get; set; }
         public string PlusCode { get; set; }
+        public string Category { get; set; }
+        public string OpenTime { get; set; }
     }
 }

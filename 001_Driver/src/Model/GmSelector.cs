@@ -53,5 +53,16 @@ namespace Driver.Model
         /// </summary>
         public string Bottom = "//div[@aria-label=\"You've reached the end of the list.\"]";
         public string Loading = "//div[contains(@class,'loading')]";
+        public string ScrollContainer = "div[role='feed']";
+        public string RecoomendBanner = "//span[contains(text(),'reached the end of the list')]";
+        public string ItemList = "a.hfpxzc";
+        /// <summary>
+        /// The place's panel; its aria-label is the place's name.
+        /// </summary>
+        public string DetailPanelArea = "div[role='main'][aria-label]";
+        public string DetailAddress = "//button[@data-item-id='address']";
+        public string DetailPhone = "//button[starts-with(@data-item-id,'phone')]";
+        public string DetailWebsite = "//a[@data-item-id='authority']";
+        public string DetailOpenTime = "//div[@data-item-id='hours']";
     }
 }

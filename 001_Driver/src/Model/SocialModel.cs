@@ -9,5 +9,9 @@ namespace Driver.Model
         public string Name { get; set; }
         public string Tel { get; set; }
         public string Email { get; set; }
+        public string Steps { get; set; }
+        public System.DateTime CreateTime { get; set; }
+        public string Llm { get; set; }
+        public string Social { get; set; }
     }
 }

@@ -1,0 +1,8 @@
+namespace Driver.Enums
+{
+    public enum SearchEngine
+    {
+        Google,
+        Bing
+    }
+}
