@@ -13,7 +13,7 @@ namespace Firebase.Client.Core
 
         public FirebaseDataStore(FirebaseAuthService authService)
         {
-            var node = nameof(T).Replace("Model", "");
+            var node = typeof(T).Name.Replace("Model", "");
             var dbUrl = AesUtil.Decrypt("ENCRYPTED_DATABASE_URL");
             var options = new FirebaseOptions
             {

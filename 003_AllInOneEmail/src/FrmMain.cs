@@ -341,6 +341,7 @@ namespace AllInOneEmail
             // Locks the settings for the duration of the run; the empty-URL branches and the
             // background task's completion blocks unlock them again.
             this.btnStart.Enabled = false;
+            this.btnStop.Enabled = true;
             this.comLanguage.Enabled = false;
             this.comEngine.Enabled = false;
             this.comSocial.Enabled = false;
