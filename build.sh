@@ -11,7 +11,7 @@ done
 if [ -n "$need" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi
-dotnet build Security.slnx -nologo -v q
+dotnet build Security.slnx -nologo -v q -clp:ErrorsOnly
 
 port=${SEARCH_WEB_PORT:-8765}
 mono stubs/SearchWeb/bin/Debug/net48/SearchWeb.exe "$port" &

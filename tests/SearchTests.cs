@@ -1,0 +1,94 @@
+using AllInOneEmail;
+using Krypton.Toolkit;
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Start and Stop through the window's own handlers, against the stand-in search web that
+    /// ./build.sh starts and points GOOGLE_URL and BING_URL at.
+    /// </summary>
+    public class SearchTests
+    {
+        private const string Closing = "gfJ0X9I2AAhWUkok";
+        private const string Stopped = "gp2SQ9J6PTBjUGUx";
+
+        private static FrmMain Open(string emails, bool business = false)
+        {
+            var form = new FrmMain();
+            GC.SuppressFinalize(form);
+            form.Show();
+            Ui.Get<KryptonTextBox>(form, "txtEmail").Text = emails;
+            Ui.Get<RadioButton>(form, business ? "rbBusiness" : "rbPerson").Checked = true;
+            return form;
+        }
+
+        private static string[] Emails(FrmMain form) =>
+            ((DataTable)Ui.Get<KryptonDataGridView>(form, "dgvList").DataSource).Rows.Cast<DataRow>().Select(r => (string)r["gwpgSC8n"]).ToArray();
+
+        [Fact]
+        public void PersonSearchFindsTheAddresses()
+        {
+            var form = Open("anna.becker@example.org; bruno.rossi@example.net");
+            var answers = Ui.Answer(DialogResult.OK);
+            Ui.Click(form, "btnStart");
+            Ui.PumpUntil(() => answers.Any(a => a.StartsWith(Closing)));
+            Assert.Equal(new[] { Closing + "2g05wWaw=" }, answers);
+            Assert.Equal(new[] { "anna.becker@example.org", "bruno.rossi@example.net" }, Emails(form).OrderBy(e => e));
+            Assert.Equal("Emails: 2", Ui.Get<ToolStripStatusLabel>(form, "toolStripStatusLabel3").Text);
+            form.Hide();
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void BusinessSearchFillsRowsForTheCountry(int engine)
+        {
+            var form = Open("someone@example.com", business: true);
+            Ui.Get<KryptonTextBox>(form, "txtKeyword").Text = "dentist";
+            Ui.Get<KryptonComboBox>(form, "comEngine").SelectedIndex = engine;
+            var country = Ui.Get<KryptonComboBox>(form, "comLanguage");
+            country.SelectedIndex = country.Items.IndexOf(Common.Utils.CountryUtil.GetSearchCountryList().First(c => c.Name == "Germany"));
+            var answers = Ui.Answer(DialogResult.OK);
+            Ui.Click(form, "btnStart");
+            Ui.PumpUntil(() => answers.Any(a => a.StartsWith(Closing)));
+            Assert.Equal(new[] { "anna.becker@example.org", "dieter.lang@example.org" }, Emails(form).OrderBy(e => e));
+            form.Hide();
+        }
+
+        [Fact]
+        public void StopEndsEachRunWithItsMessage()
+        {
+            var form = Open("anna.becker@example.org claire.martin@example.com");
+            var answers = Ui.Answer(DialogResult.OK);
+            for (int run = 1; run <= 2; run++)
+            {
+                Ui.Click(form, "btnStart");
+                Assert.True(Ui.Get<KryptonButton>(form, "btnStop").Enabled);
+                Ui.Click(form, "btnStop");
+                Ui.PumpUntil(() => answers.Count == run);
+                Assert.Equal(Stopped, answers.Last());
+            }
+            form.Hide();
+        }
+
+        [Fact]
+        public void StartWithoutWhatItNeedsSaysSo()
+        {
+            var form = Open("");
+            var answers = Ui.Answer(DialogResult.OK);
+            Ui.Click(form, "btnStart");
+            Ui.Get<KryptonTextBox>(form, "txtEmail").Text = "no address here";
+            Ui.Click(form, "btnStart");
+            Ui.Get<KryptonTextBox>(form, "txtEmail").Text = "anna.becker@example.org";
+            Ui.Get<RadioButton>(form, "rbBusiness").Checked = true;
+            Ui.Click(form, "btnStart");
+            Assert.Equal(new[] { "g06EVuY=", "gp2SWtIsJ4QtSA==", "frJ5VlwiBpBXSA==" }, answers);
+            form.Hide();
+        }
+    }
+}
