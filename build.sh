@@ -2,10 +2,11 @@
 # ./build.sh test   installs what a new machine lacks, builds everything and runs every test.
 # ./build.sh start  the same build, then the stand-in search web and the program (under Xvfb
 #                   when no DISPLAY is set).
+# ./build.sh csharp the same build and stand-in, then C# from standard input with the libraries.
 set -euo pipefail
 cd "$(dirname "$0")"
 need=""
-for p in mono-devel libmono-system-windows-forms4.0-cil xvfb xauth chromium chromium-driver; do
+for p in mono-devel mono-csharp-shell libmono-system-windows-forms4.0-cil xvfb xauth chromium chromium-driver; do
   dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
@@ -29,6 +30,10 @@ case "${1:-test}" in
     failed=$(( $(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary") + $(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary") ))
     echo "$((total - failed)) passed, $failed failed"
     [ "$failed" -eq 0 ] && [ "$total" -gt 0 ]
+    ;;
+  csharp)
+    bin=$PWD/tests/bin/Debug/net48
+    csharp $(for d in Driver Stubs FirebaseClientCore Newtonsoft.Json Selenium.WebDriver HtmlAgilityPack; do printf -- '-r:%s/%s.dll ' "$bin" "$d"; done)
     ;;
   start)
     cd 003_AllInOneEmail/bin/Debug/net48 && xvfb mono AllInOneEmail.exe
