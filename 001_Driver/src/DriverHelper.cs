@@ -67,9 +67,9 @@ namespace Driver
         public static string GetValue(this string selector, HtmlDocument doc)
         {
             var css = Regex.Match(selector, @"^(\w*)\[([\w-]+)(\*?)=['""](.*)['""]\]$");
-            var xpath = !css.Success ? selector : css.Groups[3].Value == "*"
-                ? $"//{(css.Groups[1].Value == "" ? "*" : css.Groups[1].Value)}[contains(@{css.Groups[2].Value},'{css.Groups[4].Value}')]"
-                : $"//{(css.Groups[1].Value == "" ? "*" : css.Groups[1].Value)}[@{css.Groups[2].Value}='{css.Groups[4].Value}']";
+            var tag = css.Groups[1].Value == "" ? "*" : css.Groups[1].Value;
+            var test = css.Groups[3].Value == "*" ? $"contains(@{css.Groups[2].Value},'{css.Groups[4].Value}')" : $"@{css.Groups[2].Value}='{css.Groups[4].Value}'";
+            var xpath = css.Success ? $"//{tag}[{test}]" : selector;
             var node = doc.DocumentNode.SelectSingleNode(xpath);
             if (node == null)
             {
