@@ -3,6 +3,7 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Support.UI;
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace Driver
@@ -25,7 +26,7 @@ namespace Driver
             try
             {
                 var waiter = new WebDriverWait(driver, TimeSpan.FromSeconds(wait));
-                return waiter.Until(d => d.FindElements(selector.ToBy()).Count > 0 ? d.FindElement(selector.ToBy()) : null);
+                return waiter.Until(d => d.FindElements(selector.ToBy()).FirstOrDefault());
             }
             catch (WebDriverTimeoutException)
             {
