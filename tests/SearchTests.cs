@@ -35,11 +35,16 @@ namespace Tests
         {
             var form = Open("anna.becker@example.org; bruno.rossi@example.net");
             var answers = Ui.Answer(DialogResult.OK);
+            // The run's callbacks change the counter and the grid on the window's thread only.
+            var threads = new System.Collections.Generic.HashSet<int>();
+            Ui.Get<LinkLabel>(form, "linkLabel1").TextChanged += (s, e) => threads.Add(Environment.CurrentManagedThreadId);
+            Ui.Get<KryptonDataGridView>(form, "dgvList").RowsAdded += (s, e) => threads.Add(Environment.CurrentManagedThreadId);
             Ui.Click(form, "btnStart");
             Ui.PumpUntil(() => answers.Any(a => a.StartsWith(Closing)));
             Assert.Equal(new[] { Closing + "2g05wWaw=" }, answers);
             Assert.Equal(new[] { "anna.becker@example.org", "bruno.rossi@example.net" }, Emails(form).OrderBy(e => e));
             Assert.Equal("Emails: 2", Ui.Get<ToolStripStatusLabel>(form, "toolStripStatusLabel3").Text);
+            Assert.Equal(new[] { Environment.CurrentManagedThreadId }, threads);
             form.Hide();
         }
 

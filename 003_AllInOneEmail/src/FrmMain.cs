@@ -380,11 +380,11 @@ namespace AllInOneEmail
                 // Shows r multiplied by 3 and stores the raw r in linkLabel1.Tag. UpdateNum,
                 // WaitInfo and WaitCheck later unbox that Tag as an int. For example, r = 4 shows
                 // 12 and stores 4.
-                Action<int> acitonNum = (r) =>
+                Action<int> acitonNum = (r) => this.Invoke(new Action(() =>
                 {
                     linkLabel1.Text = String.Default["kFE8C0SGAA=="] + r*3;
                     linkLabel1.Tag = r;
-                };
+                }));
                 // Clears Steps and stamps the time on each found item, keeps it in _rList, and
                 // adds it to the grid. An exception from AddRow is written to the console, so one
                 // failed row does not end the run.
@@ -395,7 +395,7 @@ namespace AllInOneEmail
                     _rList?.Add(m);
                     try
                     {
-                        AddRow(m);
+                        this.Invoke(new Action(() => AddRow(m)));
                     }
                     catch (Exception ex)
                     {
@@ -523,11 +523,11 @@ namespace AllInOneEmail
 
                 // Unlike the person mode, the shown total scales with maxNum; for example, r = 4
                 // with maxNum 10 shows 40, while Tag still holds 4.
-                Action<int> acitonNum = (r) =>
+                Action<int> acitonNum = (r) => this.Invoke(new Action(() =>
                 {
                     linkLabel1.Text = String.Default["kFE8C0SGAA=="] + r*maxNum;
                     linkLabel1.Tag = r;
-                };
+                }));
                 Action<SocialModel> aciton = (m) =>
                 {
                     m.Steps = string.Empty;
@@ -535,7 +535,7 @@ namespace AllInOneEmail
                     _rList?.Add(m);
                     try
                     {
-                        AddRow(m);
+                        this.Invoke(new Action(() => AddRow(m)));
                     }
                     catch (Exception ex)
                     {
