@@ -93,6 +93,7 @@ namespace Tests
             Ui.Get<RadioButton>(form, "rbBusiness").Checked = true;
             Ui.Click(form, "btnStart");
             Assert.Equal(new[] { "g06EVuY=", "gp2SWtIsJ4QtSA==", "frJ5VlwiBpBXSA==" }, answers);
+            Assert.True(Ui.Get<KryptonButton>(form, "btnStart").Enabled);
             form.Hide();
         }
     }

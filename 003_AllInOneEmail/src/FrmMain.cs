@@ -338,8 +338,8 @@ namespace AllInOneEmail
             // value of 5 gives 5000 ms for each wait step in acitonWait.
             var delay = (int)nudDelay.Value * 1000;
 
-            // Locks the settings for the duration of the run; the empty-URL branches and the
-            // background task's completion blocks unlock them again.
+            // Locks the settings for the duration of the run; the empty-keyword and empty-URL
+            // branches and the background task's completion blocks unlock them again.
             this.btnStart.Enabled = false;
             this.btnStop.Enabled = true;
             this.comLanguage.Enabled = false;
@@ -464,10 +464,14 @@ namespace AllInOneEmail
             else
             {
                 // Business mode needs a keyword; this check runs after the settings have been
-                // locked and the grid cleared.
+                // locked and the grid cleared, so it unlocks them again before it returns.
                 if (string.IsNullOrWhiteSpace(keyword))
                 {
                     KryptonMessageBox.Show(this, String.Default["frJ5VlwiBpBXSA=="], String.Default["hAJ+GQ=="]); ;
+                    this.btnStart.Enabled = true;
+                    this.comLanguage.Enabled = true;
+                    this.comEngine.Enabled = true;
+                    this.comSocial.Enabled = true;
                     return;
                 }
 
