@@ -57,8 +57,12 @@ namespace Tests
             Ui.Get<KryptonTextBox>(form, "txtKeyword").Text = "dentist";
             Ui.Get<KryptonComboBox>(form, "comEngine").SelectedIndex = engine;
             var country = Ui.Get<KryptonComboBox>(form, "comLanguage");
-            country.SelectedIndex = country.Items.IndexOf(Common.Utils.CountryUtil.GetSearchCountryList().First(c => c.Name == "Germany"));
             var answers = Ui.Answer(DialogResult.OK);
+            // A search that finds no pages first: its browser must not hold the shared profile.
+            country.SelectedIndex = country.Items.IndexOf(Common.Utils.CountryUtil.GetSearchCountryList().First(c => c.Name == "Brazil"));
+            Ui.Click(form, "btnStart");
+            Assert.Equal(new[] { "lQp1QoYsMx8=" }, answers);
+            country.SelectedIndex = country.Items.IndexOf(Common.Utils.CountryUtil.GetSearchCountryList().First(c => c.Name == "Germany"));
             Ui.Click(form, "btnStart");
             Ui.PumpUntil(() => answers.Any(a => a.StartsWith(Closing)));
             Assert.Equal(new[] { "anna.becker@example.org", "dieter.lang@example.org" }, Emails(form).OrderBy(e => e));

@@ -29,7 +29,8 @@ namespace Driver
         protected virtual string NextPage => "#" + this.selector.PageNextBtnId;
 
         /// <summary>
-        /// Types the query into the engine's search box and gathers the result links of every page.
+        /// Types the query into the engine's search box and gathers the result links of every page;
+        /// when it gathers none, it quits the browser.
         /// </summary>
         public virtual List<string> GetUrlList(string query)
         {
@@ -55,6 +56,11 @@ namespace Driver
             catch (Exception ex)
             {
                 this.Log($"GetUrlList exception ! errMsg:{ex.Message}");
+            }
+            if (urls.Count == 0)
+            {
+                // No run follows to quit the browser, and a named profile stays locked while it is open.
+                this.Driver.Quit();
             }
             return urls;
         }
