@@ -73,15 +73,21 @@ namespace Tests
         public void StopEndsEachRunWithItsMessage()
         {
             var form = Open("anna.becker@example.org claire.martin@example.com");
+            Ui.Get<KryptonNumericUpDown>(form, "nudDelay").Value = 1;
             var answers = Ui.Answer(DialogResult.OK);
-            for (int run = 1; run <= 2; run++)
-            {
-                Ui.Click(form, "btnStart");
-                Assert.True(Ui.Get<KryptonButton>(form, "btnStop").Enabled);
-                Ui.Click(form, "btnStop");
-                Ui.PumpUntil(() => answers.Count == run);
-                Assert.Equal(Stopped, answers.Last());
-            }
+            // Stopped once the first page's row is in: the delay holds the run before the second page.
+            Ui.Click(form, "btnStart");
+            Ui.PumpUntil(() => Emails(form).Length == 1);
+            Ui.Click(form, "btnStop");
+            Ui.PumpUntil(() => answers.Count == 1);
+            Assert.Equal(new[] { Stopped }, answers);
+            Assert.Single(Emails(form));
+            // Stopped at once: the Stop button is enabled again at each Start.
+            Ui.Click(form, "btnStart");
+            Assert.True(Ui.Get<KryptonButton>(form, "btnStop").Enabled);
+            Ui.Click(form, "btnStop");
+            Ui.PumpUntil(() => answers.Count == 2);
+            Assert.Equal(Stopped, answers.Last());
             form.Hide();
         }
 

@@ -65,16 +65,17 @@ namespace Driver
             return urls;
         }
 
-        public Task<List<string>> ExtractPerson(List<string> urlList, Action<int> acitonNum, Action<SocialModel> aciton, Action<int, CancellationToken> acitonWait, Action<int, CancellationToken> acitonCheck, CancellationToken token)
+        public Task<List<string>> ExtractPerson(List<string> urlList, Action<int> acitonNum, Action<SocialModel> aciton, Func<int, CancellationToken, Task> acitonWait, Func<int, CancellationToken, Task> acitonCheck, CancellationToken token)
         {
             return this.ExtractBusiness(urlList, int.MaxValue, acitonNum, aciton, acitonWait, acitonCheck, token);
         }
 
         /// <summary>
         /// Visits the links until maxNum addresses are found or the token is cancelled, handing
-        /// each new address to aciton; the browser is quit at the end.
+        /// each new address to aciton and awaiting acitonWait after each page (acitonCheck while a
+        /// page shows a captcha); the browser is quit at the end.
         /// </summary>
-        public async Task<List<string>> ExtractBusiness(List<string> urlList, int maxNum, Action<int> acitonNum, Action<SocialModel> aciton, Action<int, CancellationToken> acitonWait, Action<int, CancellationToken> acitonCheck, CancellationToken token)
+        public async Task<List<string>> ExtractBusiness(List<string> urlList, int maxNum, Action<int> acitonNum, Action<SocialModel> aciton, Func<int, CancellationToken, Task> acitonWait, Func<int, CancellationToken, Task> acitonCheck, CancellationToken token)
         {
             var emails = new List<string>();
             try
@@ -84,8 +85,7 @@ namespace Driver
                     this.Driver.Url = urlList[i];
                     while (this.Driver.FindElements(By.XPath(this.selector.Recaptcha)).Count > 0 && !token.IsCancellationRequested)
                     {
-                        acitonCheck?.Invoke(1, token);
-                        await Task.Delay(3 * 1000);
+                        await acitonCheck(1, token);
                     }
                     var title = this.Driver.Title;
                     foreach (var email in Regex.GetEmail(this.Driver.PageSource).Where(e => !emails.Contains(e)).Take(maxNum - emails.Count))
@@ -94,7 +94,7 @@ namespace Driver
                         aciton?.Invoke(new SocialModel { Url = urlList[i], Name = title, Email = email, Llm = title, Social = new Uri(urlList[i]).Host });
                     }
                     acitonNum?.Invoke(i + 1);
-                    acitonWait?.Invoke(1, token);
+                    await acitonWait(1, token);
                 }
             }
             catch (Exception ex)

@@ -405,7 +405,7 @@ namespace AllInOneEmail
 
                 // Waits r times for the user-chosen delay and checks the token after each wait;
                 // for example, r = 3 with a 5 s setting waits up to 15 s, less if cancelled.
-                Action<int, CancellationToken> acitonWait = async (r, c) =>
+                Func<int, CancellationToken, Task> acitonWait = async (r, c) =>
                 {
                     while (r-- > 0)
                     {
@@ -417,7 +417,7 @@ namespace AllInOneEmail
 
                 // Same countdown as acitonWait but with a fixed 3000 ms step, so the delay setting
                 // has no effect here; r = 2 waits up to 6 s.
-                Action<int, CancellationToken> acitonCheck = async (r, c) =>
+                Func<int, CancellationToken, Task> acitonCheck = async (r, c) =>
                 {
                     while (r-- > 0)
                     {
@@ -547,7 +547,7 @@ namespace AllInOneEmail
                     }
                 };
 
-                Action<int, CancellationToken> acitonWait = async (r, c) =>
+                Func<int, CancellationToken, Task> acitonWait = async (r, c) =>
                 {
                     while (r-- > 0)
                     {
@@ -557,7 +557,7 @@ namespace AllInOneEmail
                     }
                 };
 
-                Action<int, CancellationToken> acitonCheck = async (r, c) =>
+                Func<int, CancellationToken, Task> acitonCheck = async (r, c) =>
                 {
                     while (r-- > 0)
                     {
