@@ -3,6 +3,7 @@ using Driver.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Tests
@@ -59,6 +60,14 @@ namespace Tests
             Assert.Equal("50.7989", cafe.Latitude);
             Assert.Equal("-1.0912", cafe.Longitude);
             Assert.Equal(2, map.Total);
+
+            // A list whose end banner never shows ends once a scroll loads no further item, and
+            // maxNum 1 hands on one place of its two.
+            var quiet = new MapExtractor();
+            var one = new List<CustomInfo>();
+            var list = "data:text/html,<div role='feed'><a class='hfpxzc'>one</a><a class='hfpxzc'>two</a></div><div role='main' aria-label='Quiet Place'></div>";
+            Assert.True(Task.Run(() => quiet.ExtractAll(new List<string> { list }, null, one.Add, 1, false, 1)).Wait(60000));
+            Assert.Equal(new[] { "Quiet Place" }, one.Select(p => p.Name));
         }
     }
 }

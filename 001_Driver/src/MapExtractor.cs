@@ -98,7 +98,7 @@ namespace Driver
             try
             { 
                 await this.RepeatScrollLoad(acScroll, token);
-                await ExtractCurrentListItem(action, delay, isEmail, token: token);
+                await ExtractCurrentListItem(action, delay, isEmail, token: token, maxNum: maxNum);
             }
             catch (Exception ex)
             {
@@ -114,9 +114,10 @@ namespace Driver
         /// </summary>
         private async Task RepeatScrollLoad(Action<bool, int> acScroll, CancellationToken token = default)
         {
-            // Scrolls until the bottom banner is shown; if it never appears this loop does not end
-            // and ignores the token.
-            while (!this.IsExistBottom())
+            // Scrolls until the bottom banner is shown, the token is cancelled, or a scroll loads no
+            // further item, which ends a list whose banner never appears.
+            var loaded = -1;
+            while (!this.IsExistBottom() && !token.IsCancellationRequested)
             {
                 IWebElement scrollContaner = this.Driver.GmWaitToElementExist(this.selector.ScrollContainer);
                 // Displayed is re-read each pass, waiting in 2-second steps while reporting
@@ -126,6 +127,12 @@ namespace Driver
                     acScroll?.Invoke(false, 0);
                     await Task.Delay(2 * 1000, token);
                 }
+                var count = this.Driver.FindElements(this.selector.ItemList.ToBy()).Count;
+                if (count == loaded)
+                {
+                    break;
+                }
+                loaded = count;
                 acScroll?.Invoke(true, 1);
                 this.Driver.ScrollToEle(scrollContaner);
             }
@@ -148,12 +155,13 @@ namespace Driver
             return true;
         }
 
-        private async Task ExtractCurrentListItem(Action<CustomInfo> action, int dealy = 2, bool isExtractEmail = false, bool isExtractImg = false, CancellationToken token = default)
+        private async Task ExtractCurrentListItem(Action<CustomInfo> action, int dealy = 2, bool isExtractEmail = false, bool isExtractImg = false, CancellationToken token = default, int maxNum = int.MaxValue)
         {
            
-           // The list is captured once after scrolling; items loaded later are not visited.
+           // The list is captured once after scrolling; items loaded later are not visited. It
+           // stops once Total reaches maxNum, so ExtractAll hands on at most maxNum places.
            var items = this.Driver.GmWaitToList(this.selector.ItemList);
-           for (int i = 0; i < items.Count; i++)
+           for (int i = 0; i < items.Count && this.Total < maxNum; i++)
            {
                 if (token.IsCancellationRequested)
                 {
