@@ -12,10 +12,10 @@ namespace Driver
         }
 
         /// <summary>
-        /// The element argument is cast to WebDriver, which throws unless the passed object is one.
+        /// Takes the driver that the element argument belongs to.
         /// </summary>
         public NullWebElement(IWebElement parentDriver, string id)
-            : base((WebDriver)parentDriver, id)
+            : base((WebDriver)((IWrapsDriver)parentDriver).WrappedDriver, id)
         {
 
         }
