@@ -59,6 +59,9 @@ namespace Tests
             Assert.Equal(4, table.Columns.Count);
             Assert.Empty(table.Rows);
             Assert.Equal("Emails: 0", Ui.Get<ToolStripStatusLabel>(form, "toolStripStatusLabel3").Text);
+            // A row that a running search finds after Clear lands in the cleared table.
+            Ui.Call(form, "AddRow", new SocialModel { Url = "http://b.example/", Email = "b@example.com" });
+            Assert.Equal("b@example.com", ((DataTable)grid.DataSource).Rows[0]["gwpgSC8n"]);
             form.Hide();
         }
 

@@ -752,13 +752,14 @@ namespace AllInOneEmail
                 return;
             }
 
-            // Binds a new four-column table in place of the old one, then resets the counter to
-            // zero and hides panelCheck.
+            // Binds a new table with AddRow's four columns in place of the old one, so rows that a
+            // running search still finds land in it, then resets the counter to zero and hides
+            // panelCheck.
             var dt = new DataTable();
-            dt.Columns.Add(String.Default["goJmWOkvObQ="]);
-            dt.Columns.Add(String.Default["goJmWOkvOaMz7mo="]);
-            dt.Columns.Add(String.Default["goJmWOkvOaA="]);
-            dt.Columns.Add(String.Default["goJmWOkvOaQ="]);
+            dt.Columns.Add(String.Default["gwpgSC4l"]);
+            dt.Columns.Add(String.Default["gwpgSC8o"]);
+            dt.Columns.Add(String.Default["gwpgSC8j"]);
+            dt.Columns.Add(String.Default["gwpgSC8n"]);
             this.dgvList.DataSource = dt;
             UpdateNum(0);
             panelCheck.Hide();
