@@ -36,6 +36,6 @@ case "${1:-test}" in
     csharp $(for d in Driver Stubs FirebaseClientCore Newtonsoft.Json Selenium.WebDriver HtmlAgilityPack; do printf -- '-r:%s/%s.dll ' "$bin" "$d"; done)
     ;;
   start)
-    cd 003_AllInOneEmail/bin/Debug/net48 && xvfb mono AllInOneEmail.exe
+    cd AllInOneEmail/bin/Debug/net48 && xvfb mono AllInOneEmail.exe
     ;;
 esac
