@@ -237,8 +237,8 @@ namespace AllInOneEmail
             comSocial.DataSource = socialList;
             comSocial.DisplayMember = String.Default["ihRwf7ciKYCw"];
             comSocial.ValueMember = String.Default["gQRuUvE="];
-            var my = socialList.Find(item => item.Name == String.Default["uA9wQSQ="]);
-            var index = comSocial.Items.IndexOf(my);
+            var defaultSocial = socialList.Find(item => item.Name == String.Default["uA9wQSQ="]);
+            var index = comSocial.Items.IndexOf(defaultSocial);
 
             comSocial.SelectedIndex = index;
         }
@@ -255,8 +255,8 @@ namespace AllInOneEmail
                 comLanguage.Enabled = false;
                 comEngine.Enabled = false;
                 comSocial.Enabled = false;
-                var my = socialList.Find(item => item.Name == String.Default["uA9wQSQ="]);
-                var index = comSocial.Items.IndexOf(my);
+                var defaultSocial = socialList.Find(item => item.Name == String.Default["uA9wQSQ="]);
+                var index = comSocial.Items.IndexOf(defaultSocial);
 
                 comSocial.SelectedIndex = index;
             }
@@ -293,8 +293,8 @@ namespace AllInOneEmail
                 comLanguage.Enabled = false;
                 comEngine.Enabled = false;
                 comSocial.Enabled = false;
-                var my = socialList.Find(item => item.Name == String.Default["uA9wQSQ="]);
-                var index = comSocial.Items.IndexOf(my);
+                var defaultSocial = socialList.Find(item => item.Name == String.Default["uA9wQSQ="]);
+                var index = comSocial.Items.IndexOf(defaultSocial);
 
                 comSocial.SelectedIndex = index;
             }
@@ -499,7 +499,7 @@ namespace AllInOneEmail
                 };
 
 
-                var googleExtractor = extractor.GetExtractor(engine.Type);
+                var engineExtractor = extractor.GetExtractor(engine.Type);
 
                 // Builds the query from the prefix, maxNum and the country name with one
                 // substitution, plus the language fragment for Bing only. The two trailing Replace
@@ -508,8 +508,8 @@ namespace AllInOneEmail
                 // check below.
                 List<string> urlList = engine.Type switch
                 {
-                    SearchEngine.Google => googleExtractor.GetUrlList((searchKey + maxNum + String.Default["OQ0ANQ18OTt2xGlCRu8fpHMn96TFhfz/rOx80GKBsg=="] + country.Country!.Replace(String.Default["pg==="], String.Default["qA=="]) + String.Default["OQ0ANQ18OTt2PG0SR7cRtE5s36cOgOe4sdYh+VPFqA=="]).Replace(String.Default["pg"], String.Default["qQ=="]).Replace(String.Default["IA=="], String.Default["EASrLVMuN9c0"])),
-                    SearchEngine.Bing => googleExtractor.GetUrlList((searchKey + maxNum + String.Default["OQ0ANQ18OTt2xGlCRu8fpHMn96TFhfz/rOx80GKBsg=="] + country.Country!.Replace(String.Default["pg==="], String.Default["qA=="]) + String.Default["OQ0ANQ18OTt2PGQDSq8PqV4JjBwf8w=="] + key + String.Default["OQ0ANQ18OTt2PG0SR7cRtE5+/UcqvrgOqVN9APQUCgWyOqHuHYJA"]).Replace(String.Default["pg"], String.Default["qQ=="]).Replace(String.Default["IA=="], String.Default["EASrLVMuN9c0"])),
+                    SearchEngine.Google => engineExtractor.GetUrlList((searchKey + maxNum + String.Default["OQ0ANQ18OTt2xGlCRu8fpHMn96TFhfz/rOx80GKBsg=="] + country.Country!.Replace(String.Default["pg==="], String.Default["qA=="]) + String.Default["OQ0ANQ18OTt2PG0SR7cRtE5s36cOgOe4sdYh+VPFqA=="]).Replace(String.Default["pg"], String.Default["qQ=="]).Replace(String.Default["IA=="], String.Default["EASrLVMuN9c0"])),
+                    SearchEngine.Bing => engineExtractor.GetUrlList((searchKey + maxNum + String.Default["OQ0ANQ18OTt2xGlCRu8fpHMn96TFhfz/rOx80GKBsg=="] + country.Country!.Replace(String.Default["pg==="], String.Default["qA=="]) + String.Default["OQ0ANQ18OTt2PGQDSq8PqV4JjBwf8w=="] + key + String.Default["OQ0ANQ18OTt2PG0SR7cRtE5+/UcqvrgOqVN9APQUCgWyOqHuHYJA"]).Replace(String.Default["pg"], String.Default["qQ=="]).Replace(String.Default["IA=="], String.Default["EASrLVMuN9c0"])),
                     _ => null
                 };
 
@@ -571,7 +571,7 @@ namespace AllInOneEmail
                 // mode, plus maxNum.
                 var task = Task.Factory.StartNew(async () =>
                 {
-                    var emailList = await googleExtractor.ExtractBusiness(urlList, maxNum,acitonNum, aciton, acitonWait, acitonCheck, this._tokenSource.Token);
+                    var emailList = await engineExtractor.ExtractBusiness(urlList, maxNum,acitonNum, aciton, acitonWait, acitonCheck, this._tokenSource.Token);
 
 
                     // The same two endings as the person mode: the stopped message when the token
@@ -660,14 +660,14 @@ namespace AllInOneEmail
         }
 
         /// <summary>
-        /// Stores b as the new email count and refreshes the status bar and labels. The unboxing
+        /// Stores the new email count and refreshes the status bar and labels. The unboxing
         /// cast needs an int in linkLabel1.Tag, which acitonNum puts there. A Tag of 0 hides
         /// panelCheck and zeroes both labels.
         /// </summary>
-        private void UpdateNum(int b)
+        private void UpdateNum(int count)
         {
-            emailCount = b;
-            toolStripStatusLabel3.Text = url_email + b;
+            emailCount = count;
+            toolStripStatusLabel3.Text = url_email + count;
             this.labUrl.Text = url_key;
             this.labEmail.Text = email_key;
 
@@ -709,14 +709,14 @@ namespace AllInOneEmail
         }
         private void btnExport_Click(object sender, EventArgs e)
         {
-            var builder = new SaveFileDialog();
+            var fileDialog = new SaveFileDialog();
             // The default file name is the current time, with underscores in place of colons
             // because colons are not allowed in Windows file names.
-            builder.FileName = $"{DateTime.Now:yyyy-MM-dd HH_mm_ss}";
-            builder.Filter = String.Default["hgd4ULdhSqrcLGDCwurzeLtodf5Ju+YDc0A/EFT9wX2IpAEN"];
-            builder.DefaultExt = String.Default["kg4="];
-            builder.AddExtension = true;
-            DialogResult dialog = builder.ShowDialog(this);
+            fileDialog.FileName = $"{DateTime.Now:yyyy-MM-dd HH_mm_ss}";
+            fileDialog.Filter = String.Default["hgd4ULdhSqrcLGDCwurzeLtodf5Ju+YDc0A/EFT9wX2IpAEN"];
+            fileDialog.DefaultExt = String.Default["kg4="];
+            fileDialog.AddExtension = true;
+            DialogResult dialog = fileDialog.ShowDialog(this);
 
             string desktopPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
             desktopPath = Path.Combine(desktopPath, $"ExportEmail/{DateTime.Now:yyyy-MM-dd HH_mm_ss}");
@@ -733,8 +733,8 @@ namespace AllInOneEmail
                 {
                     // Writes the grid's contents to the chosen file, using the desktop folder as a
                     // second location. Any exception is turned into the failure message.
-                    FileTool.exportExcelManyHeader(builder.FileName, desktopPath, dgvList);
-                    KryptonMessageBox.Show(this, String.Default["gaJjVcE3PFRSWxMn2+8izEuI"] + builder.FileName, String.Default["hAJ+GQ=="]);
+                    FileTool.exportExcelManyHeader(fileDialog.FileName, desktopPath, dgvList);
+                    KryptonMessageBox.Show(this, String.Default["gaJjVcE3PFRSWxMn2+8izEuI"] + fileDialog.FileName, String.Default["hAJ+GQ=="]);
                 }
                 catch
                 {
