@@ -27,7 +27,7 @@ namespace Driver
         {
         }
 
-        private void RefundCookie()
+        private void RefreshCookie()
         {
             this.CursorCookies();
             var dynamicCookies = this.GetCookies();
@@ -76,7 +76,7 @@ namespace Driver
                     }
 
                     this.Driver.Url = url;
-                    this.RefundCookie();
+                    this.RefreshCookie();
                     await this.ExtractData(acScroll, action, delay, isEmail, maxNum, cancel);
                 }
             }

@@ -14,8 +14,8 @@ namespace Driver
         /// <summary>
         /// Takes the driver that the element argument belongs to.
         /// </summary>
-        public NullWebElement(IWebElement parentDriver, string id)
-            : base((WebDriver)((IWrapsDriver)parentDriver).WrappedDriver, id)
+        public NullWebElement(IWebElement parentElement, string id)
+            : base((WebDriver)((IWrapsDriver)parentElement).WrappedDriver, id)
         {
 
         }
