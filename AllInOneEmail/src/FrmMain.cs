@@ -429,7 +429,7 @@ namespace AllInOneEmail
 
                 // Runs the extraction on the thread pool; every control change after it goes back
                 // through Invoke to the UI thread.
-                var task = Task.Run(async () =>
+                Task.Run(async () =>
                 {
                     var emailList = await googleExtractor.ExtractPerson(urlList, acitonNum, aciton, acitonWait, acitonCheck, this._tokenSource.Token);
 
@@ -467,7 +467,7 @@ namespace AllInOneEmail
                 // locked and the grid cleared, so it unlocks them again before it returns.
                 if (string.IsNullOrWhiteSpace(keyword))
                 {
-                    KryptonMessageBox.Show(this, String.Default["frJ5VlwiBpBXSA=="], String.Default["hAJ+GQ=="]); ;
+                    KryptonMessageBox.Show(this, String.Default["frJ5VlwiBpBXSA=="], String.Default["hAJ+GQ=="]);
                     this.btnStart.Enabled = true;
                     this.comLanguage.Enabled = true;
                     this.comEngine.Enabled = true;
@@ -569,7 +569,7 @@ namespace AllInOneEmail
 
                 // Runs ExtractBusiness off the UI thread with the same callbacks as the person
                 // mode, plus maxNum.
-                var task = Task.Factory.StartNew(async () =>
+                Task.Factory.StartNew(async () =>
                 {
                     var emailList = await engineExtractor.ExtractBusiness(urlList, maxNum,acitonNum, aciton, acitonWait, acitonCheck, this._tokenSource.Token);
 
@@ -633,7 +633,7 @@ namespace AllInOneEmail
                     // Increments by passing the current count plus one; UpdateNum stores it back
                     // into emailCount.
                     UpdateNum(emailCount + 1);
-                    Common.Utils.FileTool.SaveUrl(string.Empty);
+                    FileTool.SaveUrl(string.Empty);
                 }));
 
             }

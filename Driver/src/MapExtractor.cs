@@ -54,8 +54,7 @@ namespace Driver
                 }
 
                 var code = splits[0].StringTemplateFormat(langCode: langCode);
-                var versionBuild = $"{this._url}/{code}";
-                list.Add(versionBuild);
+                list.Add($"{this._url}/{code}");
             }
 
             return list;
@@ -231,7 +230,7 @@ namespace Driver
                     longitude = points[1];
                 }
                 Log($"detailPanel element  longitude:{longitude}.latitude{latitude} is ok!");
-                var detail = new CustomInfo
+                return new CustomInfo
                 {
                     Name = title,
                     Address = address,
@@ -242,8 +241,6 @@ namespace Driver
                     Category = category,
                     OpenTime=openTime
                 };
-
-                return detail;
             }
             catch (Exception ex)
             {
@@ -258,31 +255,27 @@ namespace Driver
             // Coordinates are read from the "@lat,lng,zoom" part of the current URL after a detail
             // is opened.
             var atStr = this.ExtractStr(this.Driver.Url, "@", "z");
-            string[] points = new string[0];
             if (atStr.Contains(","))
             {
-                points = atStr.Split(',');
+                var points = atStr.Split(',');
                 var numbers = points.Where(s => double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out _)).ToArray();
                 // If any comma-separated part fails invariant-culture parsing, both coordinates
                 // become empty.
                 if (numbers.Length < points.Length)
                 {
-                    points = new string[] {"",""};
-                    return points;
+                    return new string[] {"",""};
                 }
 
                 // Only a three-part value yields coordinates; two or four parts fall through to
                 // empty strings.
                 if (points.Length == 3)
                 {
-                    var points3 = new string[] { points[0], points[1] };
-                    return points3;
+                    return new string[] { points[0], points[1] };
                 }
             }
             // Every path returns a two-element array, so the caller can index [0] and [1] without
             // a length check.
-            points = new string[] { "", "" };
-            return points;
+            return new string[] { "", "" };
         }
 
         private string ExtractStr(string sourse, string startstr, string endstr)
@@ -305,8 +298,7 @@ namespace Driver
             // With endstr "z" the length is the gap between the two markers minus one, so the last
             // character before "z" is dropped; for "@37.5,126.9,11z" this yields "37.5,126.9,11"
             // minus its final "1", i.e. "37.5,126.9,1".
-            string extract = sourse.Substring(startIndex + startstr.Length, endIndex - startIndex- endstr.Length);
-            return extract;
+            return sourse.Substring(startIndex + startstr.Length, endIndex - startIndex- endstr.Length);
         }
     }
 
